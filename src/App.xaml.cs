@@ -1,0 +1,9 @@
+using System.Windows;
+
+namespace _alneVik
+{
+    public partial class App : Application
+    {
+        public const string GAME_HALL_EXE_NAME = "GameHall";
+    }
+}
