@@ -25,16 +25,16 @@ namespace _alneVik
 
         public void CheckIsGameHallRunning()
         {
-            bool isLoop = true;
+            bool isGameHallRunning = true;
             
             Task.Run(() =>
             {
                 Thread.Sleep(1000);
-                while (isLoop)
+                while (isGameHallRunning)
                 {
                     if (Process.GetProcessesByName(App.GAME_HALL_EXE_NAME).Length == 0)
                     {
-                        isLoop = false;
+                        isGameHallRunning = false;
 
                         Dispatcher.Invoke(() =>
                         {
